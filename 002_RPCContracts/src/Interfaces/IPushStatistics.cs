@@ -1,0 +1,13 @@
+namespace RPC.Contracts.Interfaces
+{
+    using System.Threading.Tasks;
+    using Domain.Messages;
+
+    /// <summary>
+    /// Sends a usage statistic to the service asynchronously.
+    /// </summary>
+    public interface IPushStatistics
+    {
+        Task WinAppPushStatisticsAsync(Statistic statistic);
+    }
+}

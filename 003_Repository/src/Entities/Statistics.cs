@@ -1,0 +1,11 @@
+using Dapper.Contrib.Extensions;
+
+namespace Repository.Entities
+{
+    [Table(Tables.Statistics)]
+    public class Statistics : EntityBase
+    {
+        public int NotificationOpenedCount { get; set; }
+        public bool HasReceivedFeedbackPrompt { get; set; }
+    }
+}

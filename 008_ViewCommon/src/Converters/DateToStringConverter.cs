@@ -1,0 +1,27 @@
+using System;
+using System.Globalization;
+
+namespace View.Common.Converters
+{
+    public class DateToStringConverter : ConverterBase
+    {
+        #region Public methods
+
+        public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            // DateTimeOffset keeps only its clock time; the offset is dropped. Other types give
+            // null.
+            var dateTime = value is DateTime dateTime1 ? dateTime1 : (value is DateTimeOffset dateTimeOffset) ? dateTimeOffset.DateTime : (DateTime?)null;
+            if (dateTime.HasValue)
+            {
+                var dt = dateTime.GetValueOrDefault();
+                // Without a culture it falls back to the current thread's long date format.
+                var format = culture?.DateTimeFormat.LongDatePattern;
+                return format == null ? dt.ToLongDateString() : dt.ToString(format, culture);
+            }
+            return null;
+        }
+
+        #endregion
+    }
+}

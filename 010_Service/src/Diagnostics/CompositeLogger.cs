@@ -1,0 +1,41 @@
+using System.Linq;
+using JetBrains.Annotations;
+using Library.Extensions;
+using Service.Contracts.Interfaces;
+
+namespace Service.Diagnostics
+{
+    public class CompositeLogger : ILogger
+    {
+        private readonly ILogger[] loggers;
+
+        /// <summary>
+        /// Null entries are dropped, so a caller may pass optional loggers directly.
+        /// </summary>
+        public CompositeLogger([NotNull] params ILogger[] loggers)
+        {
+            this.loggers = loggers.Where(x => x != null).ToArray();
+        }
+        
+        public void Dispose()
+        {
+            // ForEachTry is used so one failing logger does not stop the others.
+            loggers.ForEachTry(l => l.Dispose());
+        }
+        
+        public void Error(string message, System.Exception exception = null)
+        {
+            loggers.ForEachTry(l => l.Error(message, exception));
+        }
+        
+        public void Fatal(System.Exception exception, string message = null)
+        {
+            loggers.ForEachTry(l => l.Fatal(exception, message));
+        }
+
+        public void Info(string message)
+        {
+            loggers.ForEachTry(l => l.Info(message));
+        }
+    }
+}
