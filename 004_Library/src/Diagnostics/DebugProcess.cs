@@ -4,11 +4,11 @@ namespace Library.Diagnostics
 {
     public static class DebugProcess
     {
-        private static Process GetProcess(int processId)
+        private static System.Diagnostics.Process GetProcess(int processId)
         {
             try
             {
-                return Process.GetProcessById(processId);
+                return System.Diagnostics.Process.GetProcessById(processId);
             }
             catch
             {

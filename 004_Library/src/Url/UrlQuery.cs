@@ -20,6 +20,6 @@ namespace Library.Url
             return this;
         }
 
-        public IEnumerable<KeyValuePair<string, string>> Queries => queryParameters.ToEnumerable();
+        public IEnumerable<KeyValuePair<string, string>> Queries => EnumerableExtensions.ToEnumerable(queryParameters);
     }
 }
