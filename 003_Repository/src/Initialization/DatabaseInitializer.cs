@@ -93,6 +93,7 @@ namespace Repository.Initialization
 				// Deletion runs on every failure. When it succeeds, the retry below begins again
 				// with no file and therefore builds a new schema.
 				var isFileDeleted = sqliteProvider.TryDeleteSqLiteFile();
+                WasFileDeleted |= isFileDeleted;
                 SetInitializeException(e, isFileDeleted);
                 // The retry passes false, so recursion stops after at most one extra attempt.
                 if (isFileDeleted & retryOnFail)

@@ -11,6 +11,7 @@ using Repository.Contracts.Exceptions;
 using Repository.Contracts.Interfaces;
 using Repository.Entities;
 using Repository.Initialization;
+using TimeProvider = Library.Scheduling.TimeProvider;
 
 namespace Repository.Repositories
 {

@@ -10,7 +10,7 @@ namespace Repository.Repositories
 {
     public class SqLiteProvider : ISqLiteProvider
     {
-        private const string connectionStringTemplate = "Data Source={0};Version=3;";
+        private const string connectionStringTemplate = "Data Source={0};Version=3;Foreign Keys=False;";
         private const string fileMissingExceptionMessage = "Database file {0} could not be found.";
 
         private readonly string connectionString;
