@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using DeepL.Contracts.Interfaces;
+using Library.Http;
 using Library.Icons;
+using Server;
 
 namespace Tests
 {
@@ -48,6 +50,49 @@ namespace Tests
             catch (IOException)
             {
             }
+        }
+    }
+
+    internal sealed class TestCookie : ICookie
+    {
+        public string Domain { get; set; }
+        public string Name { get; set; }
+        public string Path { get; set; }
+        public string Value { get; set; }
+    }
+
+    internal sealed class TestCookieFactory : ICookieFactory
+    {
+        public TestCookieFactory(string root)
+        {
+            UriForFetch = new Uri(root);
+        }
+
+        public string Domain => UriForFetch.Host;
+        public string SessionCookieName => "session";
+        public Uri UriForFetch { get; }
+
+        public ICookie CreateSessionCookie(string value) => new TestCookie { Domain = Domain, Name = SessionCookieName, Path = "/", Value = value };
+    }
+
+    /// <summary>
+    /// The backend stand-in on free loopback ports, shared by the tests of one class.
+    /// </summary>
+    public sealed class StandIn : IDisposable
+    {
+        public StandIn()
+        {
+            Server = new StandInServer(System.IO.Path.Combine(AppContext.BaseDirectory, "data.json"), Uploads.Path);
+            Server.Start();
+        }
+
+        public StandInServer Server { get; }
+        internal TempFolder Uploads { get; } = new TempFolder();
+
+        public void Dispose()
+        {
+            Server.Dispose();
+            Uploads.Dispose();
         }
     }
 }

@@ -22,6 +22,7 @@ using Xunit;
 
 namespace Tests
 {
+    [Collection(nameof(System.Net.ServicePointManager))]
     public class LibraryTests
     {
         public sealed class PipeMessage

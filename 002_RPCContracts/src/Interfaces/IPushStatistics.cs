@@ -1,7 +1,7 @@
 namespace RPC.Contracts.Interfaces
 {
     using System.Threading.Tasks;
-    using Domain.Messages;
+    using Domain.Statistics;
 
     /// <summary>
     /// Sends a usage statistic to the service asynchronously.

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using RPC.Contracts;
 using RPC.Contracts.Data;
 using RPC.Contracts.Exceptions;
-using RPC.Contracts.Exceptions.DocumentTranslation;
 using RPC.Extensions;
 using System;
 using System.Net;
@@ -42,6 +41,7 @@ namespace RPC.Common
                 UseCookies = true,
                 UseDefaultCredentials = true,
                 CookieContainer = cookieContainer,
+                ServerCertificateCustomValidationCallback = (request, certificate, chain, errors) => ServicePointManager.ServerCertificateValidationCallback?.Invoke(request, certificate, chain, errors) ?? errors == System.Net.Security.SslPolicyErrors.None,
             };
             httpClient = new HttpClient(httpClientHandler);
             var appSpecificUserAgentString = CreateAppSpecificUserAgentString(appInfo);

@@ -4,8 +4,9 @@ using Library.Exceptions;
 using Newtonsoft.Json;
 using Library.Url;
 using RPC.Common.Json;
-using RPC.Contracts.Interfaces;
-using Domain.Messages;
+using RPC.Contracts;
+using Domain.Statistics;
+using IPushStatistics = RPC.Contracts.Interfaces.IPushStatistics;
 
 namespace RPC.Statistics
 {

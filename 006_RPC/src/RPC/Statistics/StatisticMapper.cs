@@ -39,7 +39,7 @@ namespace RPC.Statistics
                 // and yields null.
                 CreatePrototype(statistic);
 
-                ((dynamic) this).Build(statistic);
+                Build((dynamic) statistic);
 
                 return Item;
             }

@@ -21,7 +21,7 @@ namespace RPC.Common.Json
         {
         }
 
-        private static readonly Library.Json.JsonConvert jsonConverter = new Library.Json.JsonConvert(serializeNulls: true);
+        private static readonly Library.Json.JsonConvert jsonConverter = new Library.Json.JsonConvert(useSnakeCase: false);
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ namespace RPC.Common.Json
             JsonContent = Serialize();
         }
 
-        private static readonly Library.Json.JsonConvert jsonConverter = new Library.Json.JsonConvert(serializeNulls: true);
+        private static readonly Library.Json.JsonConvert jsonConverter = new Library.Json.JsonConvert(useSnakeCase: false);
 
         [JsonProperty(PropertyName = "jsonrpc")]
         public string Jsonrpc { get { return "2.0"; } }

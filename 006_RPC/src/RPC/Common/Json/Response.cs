@@ -32,6 +32,6 @@ namespace RPC.Common.Json
                 throw new JsonRpcResponseException(Error.ToString(), this);
         }
 
-        private static readonly Library.Json.JsonConvert jsonConverter = new Library.Json.JsonConvert(serializeNulls: true);
+        private static readonly Library.Json.JsonConvert jsonConverter = new Library.Json.JsonConvert(useSnakeCase: false);
     }
 }

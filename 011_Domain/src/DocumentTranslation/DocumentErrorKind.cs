@@ -1,0 +1,4 @@
+namespace Domain.DocumentTranslation
+{
+    public enum DocumentErrorKind { Unknown, LanguageNotSupported, NoDocumentStored, SourceAndTargetLanguagesEqual }
+}

@@ -1,0 +1,4 @@
+namespace Domain.DocumentTranslation
+{
+    public enum DocumentType { Txt, Html, Docx, Pptx }
+}
