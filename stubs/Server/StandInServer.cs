@@ -1,6 +1,6 @@
 // Plain stand-in for the translation and sign-in backend, on loopback only: JSON-RPC over HTTP
-// (Login, Logout, GetAccountData, GetConfiguration, WinAppPushStatistics), a log file upload, and
-// the gRPC document translation and statistics services. Accounts, languages and quotas come from
+// (Login, Logout, GetAccountData, GetConfiguration, WinAppPushStatistics), a log file upload, an
+// error-report endpoint, and the gRPC document translation and statistics services. Accounts, languages and quotas come from
 // data.json. It does no real translation and knows no real accounts.
 using System;
 using System.Collections.Concurrent;
@@ -34,6 +34,7 @@ namespace Server
             builder.WebHost.UseUrls($"http://{loopback}:{httpPort}");
             web = builder.Build();
             web.MapPost("/upload", context => LogUpload.StoreAsync(context, uploadFolder));
+            web.MapPost("/api/{project}/{**kind}", context => ErrorReport.RecordAsync(context, ErrorReports));
             web.MapPost("/{**path}", jsonRpc.HandleAsync);
 
             grpc = new Grpc.Core.Server
@@ -61,6 +62,11 @@ namespace Server
         /// The statistics sent over gRPC, in protobuf's JSON form.
         /// </summary>
         public ConcurrentQueue<string> SentStatistics { get; } = new ConcurrentQueue<string>();
+
+        /// <summary>
+        /// The error reports that came in, as their (unzipped) text.
+        /// </summary>
+        public ConcurrentQueue<string> ErrorReports { get; } = new ConcurrentQueue<string>();
 
         public void Start()
         {
@@ -122,6 +128,24 @@ namespace Server
             }
             var reply = new { jsonrpc = "2.0", result = new { count = form.Files.Count, size, filepath = path }, id = (int?)null };
             await context.Response.WriteAsync(JsonConvert.SerializeObject(reply));
+        }
+    }
+
+    /// <summary>
+    /// Records an error report as an error-reporting SDK posts it, and answers with its id.
+    /// </summary>
+    internal static class ErrorReport
+    {
+        public static async System.Threading.Tasks.Task RecordAsync(HttpContext context, ConcurrentQueue<string> reports)
+        {
+            var body = context.Request.Headers.ContentEncoding == "gzip"
+                ? new System.IO.Compression.GZipStream(context.Request.Body, System.IO.Compression.CompressionMode.Decompress)
+                : context.Request.Body;
+            using (var reader = new StreamReader(body))
+            {
+                reports.Enqueue(await reader.ReadToEndAsync());
+            }
+            await context.Response.WriteAsync(JsonConvert.SerializeObject(new { id = Guid.NewGuid().ToString("N") }));
         }
     }
 }

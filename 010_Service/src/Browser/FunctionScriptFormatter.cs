@@ -22,7 +22,7 @@ namespace Service.Browser
             // Produces e.g. getter.fn("a", true, 3); with no parameters, getter.fn();.
             StringBuilder javascriptFunction = new StringBuilder().AppendFormat("{0}.{1}(", appInterfaceGetter, functionName);
             // The second action is the separator, run between items only.
-            parameters.ForEach(item => javascriptFunction.Append(GetJavascriptParameterAsString(item)), () => javascriptFunction.Append(parameterSeparator));
+            EnumerableExtensions.ForEach(parameters, item => javascriptFunction.Append(GetJavascriptParameterAsString(item)), () => javascriptFunction.Append(parameterSeparator));
             javascriptFunction.Append(");");
 
             return javascriptFunction.ToString();

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using RPC.Contracts.Interfaces;
+using RPC.Contracts;
 using Service.Contracts.Interfaces;
 
 namespace Service.Configuration

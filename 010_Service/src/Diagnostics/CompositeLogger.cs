@@ -20,22 +20,22 @@ namespace Service.Diagnostics
         public void Dispose()
         {
             // ForEachTry is used so one failing logger does not stop the others.
-            loggers.ForEachTry(l => l.Dispose());
+            EnumerableExtensions.ForEachTry(loggers, l => l.Dispose());
         }
         
         public void Error(string message, System.Exception exception = null)
         {
-            loggers.ForEachTry(l => l.Error(message, exception));
+            EnumerableExtensions.ForEachTry(loggers, l => l.Error(message, exception));
         }
         
         public void Fatal(System.Exception exception, string message = null)
         {
-            loggers.ForEachTry(l => l.Fatal(exception, message));
+            EnumerableExtensions.ForEachTry(loggers, l => l.Fatal(exception, message));
         }
 
         public void Info(string message)
         {
-            loggers.ForEachTry(l => l.Info(message));
+            EnumerableExtensions.ForEachTry(loggers, l => l.Info(message));
         }
     }
 }

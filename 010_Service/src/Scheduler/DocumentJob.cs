@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Service.Contracts.Exceptions;
+using Presentation.Contracts.Exceptions;
 using Service.Contracts.Interfaces;
 using Domain.DocumentTranslation;
 

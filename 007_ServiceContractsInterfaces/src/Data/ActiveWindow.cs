@@ -1,0 +1,12 @@
+namespace Service.Contracts.Data
+{
+    public class ActiveWindow
+    {
+        public ActiveWindow(int activeWindowProcessId)
+        {
+            ActiveWindowProcessId = activeWindowProcessId;
+        }
+
+        public int ActiveWindowProcessId { get; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Service.Contracts.Interfaces
+{
+    /// <summary>
+    /// Calls from the privacy page back into the host.
+    /// </summary>
+    public interface IPrivacyBridgeReceiver
+    {
+        void BrowserInitialized();
+        bool GetPrivacyOn();
+        void SetPrivacyOn(bool isPrivacyOn);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Service.Contracts.Interfaces
+{
+    public interface ITranslationRequest
+    {
+        string TextToTranslate { get; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Service.Contracts.Interfaces
+{
+    public interface ITranslator
+    {
+        void ClearTextToTranslate();
+        Task<string> GetTranslatedTextAsync();
+        void SetTextToTranslate(ITranslationRequest translationRequest);
+    }
+}
