@@ -107,7 +107,7 @@ namespace Presentation.Document
             var files = displayFileDialog.GetFilesToTranslate();
 
             // Nothing opens when the dialog returns null or no files.
-            if (!files.IsNullOrEmpty())
+            if (!EnumerableExtensions.IsNullOrEmpty(files))
             {
                 displayDocumentWindows.DisplayJobConfigurationWindow(files);
             }
