@@ -17,7 +17,7 @@ namespace View.Common.Converters
         {
             // Strings count as enumerables, so an empty string collapses and any other string
             // shows.
-            return value is IEnumerable enumerable && !enumerable.IsNullOrEmpty() ? Visibility.Visible : Visibility.Collapsed;
+            return value is IEnumerable enumerable && !EnumerableExtensions.IsNullOrEmpty(enumerable) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         #endregion
