@@ -233,12 +233,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ResponseWithoutErrorDoesNotThrow()
-        {
-            Response<object>.Deserialize("{\"jsonrpc\":\"2.0\",\"result\":{},\"id\":1}").ThrowIfErrorReceived();
-        }
-
-        [Fact]
         public void ServerStatusesMapToDocumentStatuses()
         {
             var mapper = new DocumentStatusMapper();

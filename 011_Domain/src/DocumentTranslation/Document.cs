@@ -28,9 +28,9 @@ namespace Domain.DocumentTranslation
         public string ErrorMessage { get; private set; }
 
         /// <summary>
-        /// Paused while held, else the state the translation has reached.
+        /// Paused while an unfinished document is held, else the state the translation has reached.
         /// </summary>
-        public Status Status => isPaused ? Status.Paused : state;
+        public Status Status => isPaused && !IsFinished ? Status.Paused : state;
 
         /// <summary>
         /// Downloaded or failed: nothing is left to do.
