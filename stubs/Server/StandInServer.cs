@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 
@@ -77,6 +78,11 @@ namespace Server
             grpc.Start();
             GrpcPort = grpc.Ports.First().BoundPort;
         }
+
+        /// <summary>
+        /// Blocks until the process is told to stop (Ctrl+C or SIGTERM).
+        /// </summary>
+        public void WaitForShutdown() => web.WaitForShutdown();
 
         public void Dispose()
         {
