@@ -113,10 +113,11 @@ namespace Tests
                 var provider = new SqLiteProvider(file);
                 var initializer = CreateInitializer(provider, new TestAppInfo());
 
-                Assert.Throws<RepositoryException>(() => initializer.Initialize());
+                initializer.Initialize();
 
                 Assert.True(initializer.IsInitialized);
                 Assert.True(initializer.WasFileDeleted);
+                Assert.True(initializer.HasInitializeException);
                 var repository = new SettingsRepository(new EventAggregator(), provider, new TestIconExtractor());
                 Assert.True(repository.IsInitialized);
                 Assert.True(repository.GetSettings().IsDirectTranslationActive);

@@ -78,7 +78,7 @@ namespace Tests
                 saved.SaveSettings();
 
                 var restored = CreateLogin(standIn, saved);
-                Assert.Equal(("old name", user.Token), (restored.CurrentUser.Name, restored.CurrentUser.Token));
+                Assert.Equal(("old name", user.Id, user.Token), (restored.CurrentUser.Name, restored.CurrentUser.Id, restored.CurrentUser.Token));
                 await restored.UpdateLoginInformationAsync();
                 Assert.Equal("Ann Example", restored.CurrentUser.Name);
 
@@ -97,7 +97,9 @@ namespace Tests
                 var handler = new HttpRequestHandler(new TestCookieFactory(Root), new TestAppInfo());
                 var login = CreateLogin(standIn, RepositoryTests.CreateDatabaseAndRepository(file), handler);
 
-                var user = await login.LoginAsync(new UserLogin("bob@example.test", Secure("bob-password")), false);
+                await login.LoginAsync(new UserLogin("bob@example.test", Secure("bob-password")), false);
+                await login.UpdateLoginInformationAsync();
+                var user = login.CurrentUser;
 
                 Assert.Null(RepositoryTests.CreateDatabaseAndRepository(file).GetSettings().UserToken);
                 await Assert.ThrowsAsync<Service.Contracts.Exceptions.LoginException>(() =>
@@ -162,12 +164,16 @@ namespace Tests
         public void HotkeyAndTwoMatchingCopiesGiveAPreliminaryThenADirectRequest()
         {
             using (var clipboard = new Clipboard())
+            using (var changed = new Clipboard())
             {
                 clipboard.Hotkey(7).Copy(7, "Hallo").Hotkey(7).Copy(7, "Hallo");
+                changed.Hotkey(7).Copy(7, "first").Hotkey(7).Copy(7, "second").Hotkey(7).Copy(7, "second");
 
                 Assert.Equal(new[] { true, false }, clipboard.Requests.Select(x => x.IsPreliminaryRequest));
                 Assert.All(clipboard.Requests, x => Assert.Equal(("Hallo", 7), (x.TextToTranslate, x.SourceProcessId)));
                 Assert.False(((TranslationRequest)clipboard.Requests[0].ToDirectRequest()).IsPreliminaryRequest);
+                Assert.Equal(new[] { ("first", true), ("second", true), ("second", false) },
+                    changed.Requests.Select(x => (x.TextToTranslate, x.IsPreliminaryRequest)));
             }
         }
 

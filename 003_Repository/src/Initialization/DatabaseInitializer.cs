@@ -62,9 +62,9 @@ namespace Repository.Initialization
         public bool WasFileDeleted { get; private set; }
 
         /// <summary>
-        /// A missing file gets the full schema, while an existing file is migrated. If the retry
-        /// succeeds, the method still throws, because the exception recorded from the first attempt
-        /// stays set.
+        /// A missing file gets the full schema, while an existing file is migrated. Throws only when
+        /// initialization did not succeed; after a successful retry it returns, and
+        /// HasInitializeException and WasFileDeleted tell what happened.
         /// </summary>
         public void Initialize(bool retryOnFail = true)
         {
@@ -105,7 +105,7 @@ namespace Repository.Initialization
 
             // On the first call this also covers a failed retry. The nested call has already
             // thrown in that case, and the throw passes through here.
-            if (HasInitializeException)
+            if (HasInitializeException && !IsInitialized)
             {
                 throw new RepositoryException(initializeFailureText, initializeException);
             }

@@ -23,8 +23,8 @@ namespace Library.Security
                 { } certificate2 => (certificate2.NotBefore, certificate2.NotAfter),
                 _ => (DateTime.Parse(certificate.GetEffectiveDateString()), DateTime.Parse(certificate.GetExpirationDateString()))
             };
-            var now = timeSource.Now;
-            var result = notBefore <= now && now <= notAfter;
+            var now = timeSource.Now.ToUniversalTime();
+            var result = notBefore.ToUniversalTime() <= now && now <= notAfter.ToUniversalTime();
             return result;
         }
 

@@ -24,6 +24,7 @@ namespace Service.Account
         private readonly IAccountLogin accountLogin;
         private readonly IGetAccountData getAccountData;
         private readonly ISettingsRepository settingsRepository;
+        private bool isLoginKept;
 
 
 
@@ -45,6 +46,7 @@ namespace Service.Account
 
             // Restores a saved login at startup. With no stored token, the user starts as None.
             this.CurrentUser = CreateInitialUser();
+            this.isLoginKept = this.CurrentUser.IsLoggedIn;
         }
 
 
@@ -144,13 +146,14 @@ namespace Service.Account
 
 
         /// <summary>
-        /// Settings are written for a logout (None), which overwrites the stored email, name and
+        /// Settings are written for a logout (None), which overwrites the stored email, id, name and
         /// token, or for a logged-in user who asked to stay logged in. A login without keepLogin is
-        /// kept in memory only. UserId is never written here.
+        /// kept in memory only.
         /// </summary>
         private void SetCurrentUser(CustomerService user, bool keepLogin)
         {
             CurrentUser = user;
+            this.isLoginKept = keepLogin;
 
             if (user == CustomerService.None ||
                 (user.IsLoggedIn && keepLogin))
@@ -158,6 +161,7 @@ namespace Service.Account
                 Settings settings = settingsRepository.GetSettings();
 
                 settings.UserEMail = user.EMail;
+                settings.UserId = user.Id;
                 settings.UserName = user.Name;
                 settings.UserToken = user.Token;
 
@@ -202,8 +206,8 @@ namespace Service.Account
                     CustomerService newCustomer =
                     new CustomerService(account.EMail, account.Id, account.Name, account.Token);
 
-                    // A successful refresh is always saved, as if keepLogin had been chosen.
-                    SetCurrentUser(newCustomer, true);
+                    // A refresh keeps the user's choice: only a kept login is saved again.
+                    SetCurrentUser(newCustomer, this.isLoginKept);
                 }
             }
             catch (Exception exc)

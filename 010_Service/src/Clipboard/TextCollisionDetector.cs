@@ -55,9 +55,10 @@ namespace Service.Clipboard
                     return true;
                 }
 
-                // A different text resets Count but keeps previous, so the next text is still
-                // compared with the older one.
+                // A different text resets Count and becomes the text that the next one is
+                // compared with.
                 Count = 0;
+                previous = current;
                 return false;
             }
             
