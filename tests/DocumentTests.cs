@@ -149,6 +149,7 @@ namespace Tests
 
                 scheduler.AddDocument(first);
                 scheduler.AddDocument(second);
+                Assert.True(new DocumentWindowViewModel(scheduler, windows, windows, windows).IsRunning);
                 await RpcTests.WaitUntil(() => first.Status.HasDownloaded && second.Status.HasDownloaded && !viewModel.IsRunning);
 
                 Assert.Equal(new[] { first, second }, viewModel.Documents.Select(x => x.Document));

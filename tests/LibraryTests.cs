@@ -8,12 +8,14 @@ using System.Reactive.Linq;
 using System.Reactive.Threading.Tasks;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Library;
 using Library.Events;
 using Library.Extensions;
 using Library.InterProcessCommunication;
+using Library.Json;
 using Library.Scheduling;
 using Library.Security;
 using Library.Threading;
@@ -33,25 +35,37 @@ namespace Tests
         [Fact]
         public async Task IpcMessageReachesTheRunningInstance()
         {
-            var pipeName = "ipc-" + Guid.NewGuid().ToString("N");
-            var received = new IpcFassade(pipeName).GetExternalMessagesAs<PipeMessage>(NewThreadScheduler.Default)
-                .FirstAsync().ToTask();
-
-            var sender = new IpcFassade(pipeName);
-            for (var attempt = 0; !received.IsCompleted && attempt < 50; attempt++)
+            // The first client closes without a line or sends no JSON; the reader must go on.
+            foreach (var firstLine in new[] { null, "{ no json" })
             {
-                try
+                var pipeName = "ipc-" + Guid.NewGuid().ToString("N");
+                var received = new IpcFassade(pipeName).GetExternalMessagesAs<PipeMessage>(NewThreadScheduler.Default)
+                    .FirstAsync().ToTask();
+                using (var client = new IpcPipeFactory(pipeName).CreateClient())
                 {
-                    sender.WriteMessage(new PipeMessage { Text = "open main window" });
+                    client.Connect(5000);
+                    if (firstLine != null)
+                    {
+                        client.Write(Encoding.UTF8.GetBytes(firstLine + "\n"));
+                    }
                 }
-                catch (TimeoutException)
-                {
-                    // The reader has not opened its pipe yet.
-                }
-                await Task.WhenAny(received, Task.Delay(100));
-            }
 
-            Assert.Equal("open main window", (await received).Text);
+                var sender = new IpcFassade(pipeName);
+                for (var attempt = 0; !received.IsCompleted && attempt < 50; attempt++)
+                {
+                    try
+                    {
+                        sender.WriteMessage(new PipeMessage { Text = "open main window" });
+                    }
+                    catch (Exception e) when (e is TimeoutException || e is System.IO.IOException)
+                    {
+                        // The reader has not opened its next pipe yet, or closed the one this client reached.
+                    }
+                    await Task.WhenAny(received, Task.Delay(100));
+                }
+
+                Assert.Equal("open main window", (await received).Text);
+            }
         }
 
         private sealed class TestAppMutex : AppMutex
@@ -150,6 +164,12 @@ namespace Tests
             scheduler.AdvanceBy(TimeSpan.FromSeconds(5));
             Assert.Equal(new[] { "now", "async", "later" }, calls);
             Assert.Throws<ArgumentNullException>(() => SchedulerExtensions.Schedule(scheduler, null));
+        }
+
+        [Fact]
+        public void JsonParserGivesANumberAsTheAskedType()
+        {
+            Assert.Equal(5, new JsonParser("{\"count\": 5}").GetValue<int>("count"));
         }
 
         [Fact]

@@ -65,6 +65,11 @@ namespace Tests
                 Assert.Equal(6000u, settings.HintDisplayTime);
                 Assert.True(settings.IsDirectTranslationActive);
             }
+
+            var bareName = "settings-" + Guid.NewGuid().ToString("N") + ".db";
+            new SqLiteProvider(bareName).CreateSqLiteFile();
+            Assert.True(File.Exists(bareName));
+            File.Delete(bareName);
         }
 
         [Fact]

@@ -217,6 +217,24 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public async Task EachRequestCarriesOnlyItsOwnAuthorization()
+        {
+            var builder = WebApplication.CreateSlimBuilder();
+            builder.WebHost.ConfigureKestrel(options => options.Listen(IPAddress.Loopback, 0));
+            using (var app = builder.Build())
+            {
+                app.MapPost("/", (Microsoft.AspNetCore.Http.HttpContext context) => context.Request.Headers.Authorization.ToString());
+                await app.StartAsync();
+                var root = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
+                var handler = CreateHandler();
+
+                Assert.Equal("Bearer first", await handler.SendJsonRequestAsync(new Request(new Url(root, new Authentication("Bearer", "first")), "Ping")));
+                Assert.Equal("", await handler.SendJsonRequestAsync(new Request(new Url(root), "Ping")));
+                await app.StopAsync();
+            }
+        }
+
         [Theory]
         [InlineData("\"Wrong password\"", "Wrong password")]
         [InlineData("\"[\\\"first\\\", \\\"second\\\"]\"", "first|second")]

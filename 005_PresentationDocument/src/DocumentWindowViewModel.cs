@@ -35,6 +35,7 @@ namespace Presentation.Document
                 new DocumentViewModel(doc, this.displayFileDialog)));
             this.documentScheduler.Documents.CollectionChanged += DocumentsCollectionChanged;
             this.documentScheduler.PropertyChanged += DocumentSchedulerPropertyChanged;
+            isRunning = this.documentScheduler.IsRunning;
 
             Close = new SimpleCommand(CloseExecute);
             RemoveDocument = new SimpleCommand<DocumentViewModel>(RemoveDocumentExecute);

@@ -45,9 +45,9 @@ namespace Repository.Repositories
         public void CreateSqLiteFile()
         {
             // GetDirectoryName returns null or empty for a bare file name, and
-            // Directory.CreateDirectory throws on those.
+            // Directory.CreateDirectory throws on those, so the file then goes to the working folder.
             string directory = Path.GetDirectoryName(fileName);
-            if (!Directory.Exists(directory))
+            if (!string.IsNullOrEmpty(directory) && !Directory.Exists(directory))
             {
                 Directory.CreateDirectory(directory);
             }

@@ -46,8 +46,12 @@ namespace Library.Extensions
 
         public static bool IsNullOrEmpty(this IEnumerable enumerable)
         {
-            // Only the first element is probed, and the enumerator is not disposed.
-            return !(enumerable?.GetEnumerator()?.MoveNext() == true);
+            // Only the first element is probed, and the enumerator is disposed afterwards.
+            var enumerator = enumerable?.GetEnumerator();
+            using (enumerator as IDisposable)
+            {
+                return !(enumerator?.MoveNext() == true);
+            }
         }
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.IO.Pipes;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
 using System.Reactive.Subjects;
+using Newtonsoft.Json;
 
 namespace Library.InterProcessCommunication
 {
@@ -50,7 +51,17 @@ namespace Library.InterProcessCommunication
                         pipe.WaitForConnection();
                         using (var reader = readerWriterFactory.CreateReader(pipe))
                         {
-                            var message = reader.Read<T>();
+                            T message;
+                            try
+                            {
+                                message = reader.Read<T>();
+                            }
+                            catch (Exception e) when (e is JsonException || e is ArgumentNullException)
+                            {
+                                // A client that closes without a line or sends no valid JSON is
+                                // skipped, and listening goes on.
+                                continue;
+                            }
                             subject.OnNext(message);
                         }
                     }

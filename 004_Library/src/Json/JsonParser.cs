@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace Library.Json
 {
@@ -19,6 +20,12 @@ namespace Library.Json
             if (jsonKeyValues.ContainsKey(key) && jsonKeyValues[key] is T value)
             {
                 return value;
+            }
+
+            // Json.NET reads every JSON number as long or double, so another number type is converted.
+            if (jsonKeyValues.ContainsKey(key) && (jsonKeyValues[key] is long || jsonKeyValues[key] is double) && typeof(T).IsPrimitive)
+            {
+                return (T) Convert.ChangeType(jsonKeyValues[key], typeof(T), CultureInfo.InvariantCulture);
             }
 
             return default;

@@ -34,9 +34,11 @@ namespace Service.Browser
             // Null or empty text is ignored, so an empty request never clears the source text.
             if (!string.IsNullOrEmpty(textToTranslate))
             {
-                // The focus call starts after the set finishes, even if it failed.
+                // The focus call starts after the set finishes, even if it failed; the errors of both
+                // are observed.
                 javascriptBridge.SetSourceTextAsync(textToTranslate)
-                                .ContinueWith(_ => javascriptBridge.SetApplyButtonFocusAsync())
+                                .ContinueWith(set => Task.WhenAll(set, javascriptBridge.SetApplyButtonFocusAsync()))
+                                .Unwrap()
                                 .HandleException();
             }
         }

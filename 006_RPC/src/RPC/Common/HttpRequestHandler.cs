@@ -53,14 +53,15 @@ namespace RPC.Common
 
         public event EventHandler<SessionLoggedOutEventArgs> LoggedOut;
 
-        private void AddAuthentification(Authentication authentication)
+        private HttpRequestMessage AddAuthentification(HttpRequestMessage message, Authentication authentication)
         {
-            // An invalid authentication leaves the previous Authorization header in place. The
-            // header is a default header, so it applies to every later request on this client.
+            // The header is set on this request only, so requests running at the same time never
+            // share credentials; an invalid authentication sends none.
             if (authentication.IsValid)
             {
-                httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(authentication.Scheme, authentication.Parameter);
+                message.Headers.Authorization = new AuthenticationHeaderValue(authentication.Scheme, authentication.Parameter);
             }
+            return message;
         }
 
         private void CheckLoggedOut(bool wasSessionCookieSet)
@@ -86,9 +87,7 @@ namespace RPC.Common
 
             try
             {
-                AddAuthentification(request.Url.Authentication);
-
-                using (var response = await httpClient.GetAsync(request.Url.FullPathWithQuery))
+                using (var response = await httpClient.SendAsync(AddAuthentification(new HttpRequestMessage(HttpMethod.Get, request.Url.FullPathWithQuery), request.Url.Authentication)))
                 {
                     if (!response.IsSuccessStatusCode)
                     {
@@ -157,9 +156,7 @@ namespace RPC.Common
             {
                 using (HttpContent stringContent = new StringContent(request.JsonContent))
                 {
-                    AddAuthentification(request.Url.Authentication);
-
-                    using (var response = await httpClient.PostAsync(request.Url.FullPathWithQuery, stringContent, cancel))
+                    using (var response = await httpClient.SendAsync(AddAuthentification(new HttpRequestMessage(HttpMethod.Post, request.Url.FullPathWithQuery) { Content = stringContent }, request.Url.Authentication), cancel))
                     {
                         if (!response.IsSuccessStatusCode)
                         {
@@ -199,13 +196,12 @@ namespace RPC.Common
                 using (var content = documentUploadRequest.GetHttpContentProvider())
                 {
                     var url = documentUploadRequest.Url;
-                    AddAuthentification(url.Authentication);
 
                     // The content is disposed here, and again by the provider when the outer using
                     // block ends.
                     using (var documentContent = content.HttpContent)
                     {
-                        using (var response = await httpClient.PostAsync(url.FullPathWithQuery, documentContent))
+                        using (var response = await httpClient.SendAsync(AddAuthentification(new HttpRequestMessage(HttpMethod.Post, url.FullPathWithQuery) { Content = documentContent }, url.Authentication)))
                         {
                             if (!response.IsSuccessStatusCode)
                             {

@@ -36,14 +36,21 @@ namespace RPC.Common.Json.Converters
 
                 // A string such as "[\"a\",\"b\"]" is JSON embedded in a string, so it is parsed a
                 // second time instead of being kept as one message.
-                if (listPattern.IsMatch(valueString))
+                try
                 {
-                    return JsonConvert.DeserializeObject<List<string>>(valueString);
+                    if (listPattern.IsMatch(valueString))
+                    {
+                        return JsonConvert.DeserializeObject<List<string>>(valueString);
+                    }
+                    if (objectPattern.IsMatch(valueString))
+                    {
+                        var dictionary = JsonConvert.DeserializeObject<Dictionary<string, List<string>>>(valueString);
+                        return ParseDictionaryToList(dictionary);
+                    }
                 }
-                if (objectPattern.IsMatch(valueString))
+                catch (JsonException)
                 {
-                    var dictionary = JsonConvert.DeserializeObject<Dictionary<string, List<string>>>(valueString);
-                    return ParseDictionaryToList(dictionary);
+                    // Text that only looks like JSON, such as "[404] Not found [api]", stays one message.
                 }
                 // Any other string becomes a one-element list, so a bare message is never lost.
                 return new List<string>() { valueString };
