@@ -18,7 +18,7 @@ namespace Presentation.Document
             Document = document;
             this.displayFileDialog = displayFileDialog;
 
-            Pause = new SimpleCommand(PauseExeceute);
+            Pause = new SimpleCommand(PauseExecute);
             DisplayFile = new SimpleCommand(DisplayFileExecute);
             RestartDocument = new SimpleCommand(RestartDocumentExecute);
         }
@@ -37,7 +37,7 @@ namespace Presentation.Document
             set => SetAndRaisePropertyChanged(ref fileName, value);
         }
 
-        private void PauseExeceute()
+        private void PauseExecute()
         {
             Document.Pause();
         }

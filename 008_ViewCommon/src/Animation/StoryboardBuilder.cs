@@ -59,26 +59,26 @@ namespace View.Common.Animation
 		/// Visibility cannot be interpolated, so discrete frames switch the value exactly at
 		/// StartTime and again at EndTime.
 		/// </summary>
-		private void AddObjectAnimation<T>(DependencyProperty dependencyProperty, AnimationConfiguration<T> doubleAnimationConfiguration)
+		private void AddObjectAnimation<T>(DependencyProperty dependencyProperty, AnimationConfiguration<T> animationConfiguration)
 		{
 			ObjectAnimationUsingKeyFrames animation = new()
 			{
-				FillBehavior = doubleAnimationConfiguration.FillBehavior
+				FillBehavior = animationConfiguration.FillBehavior
 			};
 
-			Storyboard.SetTarget(animation, doubleAnimationConfiguration.Element);
+			Storyboard.SetTarget(animation, animationConfiguration.Element);
 			Storyboard.SetTargetProperty(animation, new(dependencyProperty));
 
 			DiscreteObjectKeyFrame firstFrame = new()
 			{
-				KeyTime = KeyTime.FromTimeSpan(doubleAnimationConfiguration.StartTime),
-				Value = doubleAnimationConfiguration.StartValue
+				KeyTime = KeyTime.FromTimeSpan(animationConfiguration.StartTime),
+				Value = animationConfiguration.StartValue
 			};
 
 			DiscreteObjectKeyFrame secondFrame = new()
 			{
-				KeyTime = KeyTime.FromTimeSpan(doubleAnimationConfiguration.EndTime),
-				Value = doubleAnimationConfiguration.EndValue
+				KeyTime = KeyTime.FromTimeSpan(animationConfiguration.EndTime),
+				Value = animationConfiguration.EndValue
 			};
 
 			animation.KeyFrames.Add(firstFrame);

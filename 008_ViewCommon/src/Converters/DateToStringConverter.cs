@@ -11,13 +11,12 @@ namespace View.Common.Converters
         {
             // DateTimeOffset keeps only its clock time; the offset is dropped. Other types give
             // null.
-            var dateTime = value is DateTime dateTime1 ? dateTime1 : (value is DateTimeOffset dateTimeOffset) ? dateTimeOffset.DateTime : (DateTime?)null;
+            var dateTime = value is DateTime plainDateTime ? plainDateTime : (value is DateTimeOffset dateTimeOffset) ? dateTimeOffset.DateTime : (DateTime?)null;
             if (dateTime.HasValue)
             {
-                var dt = dateTime.GetValueOrDefault();
                 // Without a culture it falls back to the current thread's long date format.
                 var format = culture?.DateTimeFormat.LongDatePattern;
-                return format == null ? dt.ToLongDateString() : dt.ToString(format, culture);
+                return format == null ? dateTime.Value.ToLongDateString() : dateTime.Value.ToString(format, culture);
             }
             return null;
         }

@@ -11,7 +11,7 @@ namespace View.Common.Converters
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Returns a bool; non-WindowState input gives false.
-            return value is WindowState servicingType && servicingType == WindowState.Minimized;
+            return value is WindowState windowState && windowState == WindowState.Minimized;
         }
 
         #endregion

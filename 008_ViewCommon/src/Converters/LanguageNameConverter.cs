@@ -40,8 +40,8 @@ namespace View.Common.Converters
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Lookup is exact and case-sensitive, since the dictionary uses the default comparer.
-            return value is string name && !string.IsNullOrWhiteSpace(name) && languageRessourceNames.TryGetValue(name, out var name1)
-                ? name1
+            return value is string name && !string.IsNullOrWhiteSpace(name) && languageRessourceNames.TryGetValue(name, out var displayName)
+                ? displayName
                 : null;
         }
 

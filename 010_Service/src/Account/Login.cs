@@ -5,7 +5,7 @@ using RPC.Contracts.Exceptions;
 using Service.Contracts.Data;
 using System;
 using System.Threading.Tasks;
-using CustomerService = Domain.Account.User;
+using User = Domain.Account.User;
 using ILogger = Service.Contracts.Interfaces.ILogger;
 using ILoginInfo = Service.Contracts.Interfaces.ILoginInfo;
 using ILogin = Service.Contracts.Interfaces.ILogin;
@@ -50,24 +50,24 @@ namespace Service.Account
         }
 
 
-        public CustomerService CurrentUser { get; private set; }
+        public User CurrentUser { get; private set; }
 
 
         public event EventHandler<LoginChangedEventArgs> LoginChanged;
 
-        private CustomerService CreateCustomer(IAccount account)
+        private User CreateUser(IAccount account)
         {
             if (account != null)
             {
-                return new CustomerService
+                return new User
                     (account.EMail, account.Id, account.Name, account.Token);
             }
 
-            return CustomerService.None;
+            return User.None;
         }
 
 
-        private CustomerService CreateInitialUser()
+        private User CreateInitialUser()
         {
             Settings settings = settingsRepository.GetSettings();
 
@@ -75,25 +75,25 @@ namespace Service.Account
             // half-filled user.
             if (string.IsNullOrWhiteSpace(settings.UserToken))
             {
-                return CustomerService.None;
+                return User.None;
             }
 
-            return new CustomerService
+            return new User
                 (settings.UserEMail, settings.UserId, settings.UserName,
                 settings.UserToken);
         }
 
 
         private LoginData CreateLoginData
-            (UserLogin customerLogin, bool keepLogin)
+            (UserLogin userLogin, bool keepLogin)
         {
             return new LoginData
-                (customerLogin.EMail, customerLogin.SecureStringToString(),
+                (userLogin.EMail, userLogin.SecureStringToString(),
                 keepLogin);
         }
 
 
-        public async Task<CustomerService> LoginAsync
+        public async Task<User> LoginAsync
             (UserLogin userLogin, bool keepLogin)
         {
             try
@@ -150,12 +150,12 @@ namespace Service.Account
         /// token, or for a logged-in user who asked to stay logged in. A login without keepLogin is
         /// kept in memory only.
         /// </summary>
-        private void SetCurrentUser(CustomerService user, bool keepLogin)
+        private void SetCurrentUser(User user, bool keepLogin)
         {
             CurrentUser = user;
             this.isLoginKept = keepLogin;
 
-            if (user == CustomerService.None ||
+            if (user == User.None ||
                 (user.IsLoggedIn && keepLogin))
             {
                 Settings settings = settingsRepository.GetSettings();
@@ -174,8 +174,8 @@ namespace Service.Account
 
         private void SetCurrentUser(IAccount account, bool keepLogin)
         {
-            CurrentUser = CreateCustomer(account);
-            // Calls the CustomerService overload. The cast to IAccount in LogoutAsync picks this
+            CurrentUser = CreateUser(account);
+            // Calls the User overload. The cast to IAccount in LogoutAsync picks this
             // overload for null.
             SetCurrentUser(CurrentUser, keepLogin);
         }
@@ -186,10 +186,10 @@ namespace Service.Account
         /// </summary>
         public async Task UpdateLoginInformationAsync()
         {
-            CustomerService customer = CurrentUser;
+            User user = CurrentUser;
 
             // With no token, the account service is not queried at all.
-            if (string.IsNullOrWhiteSpace(customer.Token))
+            if (string.IsNullOrWhiteSpace(user.Token))
             {
                 return;
             }
@@ -198,16 +198,16 @@ namespace Service.Account
             {
                 JsonRpcQuery query = new JsonRpcQuery();
                 IAccount account =
-                    await getAccountData.GetAccountDataAsync(query, customer.Token);
+                    await getAccountData.GetAccountDataAsync(query, user.Token);
 
 
                 if (account != null)
                 {
-                    CustomerService newCustomer =
-                    new CustomerService(account.EMail, account.Id, account.Name, account.Token);
+                    User newUser =
+                    new User(account.EMail, account.Id, account.Name, account.Token);
 
                     // A refresh keeps the user's choice: only a kept login is saved again.
-                    SetCurrentUser(newCustomer, this.isLoginKept);
+                    SetCurrentUser(newUser, this.isLoginKept);
                 }
             }
             catch (Exception exc)

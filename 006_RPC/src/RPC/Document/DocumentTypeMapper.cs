@@ -24,14 +24,14 @@ namespace RPC.Document
         : Mapper<FileInfo, DocumentType>
         , IMapper<Domain.DocumentTranslation.DocumentType, DeepL.PB.DocumentTranslation.DocumentType>
     {
-        private static readonly IReadOnlyDictionary<Domain.DocumentTranslation.DocumentType, DeepL.PB.DocumentTranslation.DocumentType> dict = new Dictionary<Domain.DocumentTranslation.DocumentType, DeepL.PB.DocumentTranslation.DocumentType>()
+        private static readonly IReadOnlyDictionary<Domain.DocumentTranslation.DocumentType, DeepL.PB.DocumentTranslation.DocumentType> protobufDocumentTypes = new Dictionary<Domain.DocumentTranslation.DocumentType, DeepL.PB.DocumentTranslation.DocumentType>()
         {
             { Domain.DocumentTranslation.DocumentType.Txt, DeepL.PB.DocumentTranslation.DocumentType.Txt },
             { Domain.DocumentTranslation.DocumentType.Html, DeepL.PB.DocumentTranslation.DocumentType.Html },
             { Domain.DocumentTranslation.DocumentType.Docx , DeepL.PB.DocumentTranslation.DocumentType.Docx },
             { Domain.DocumentTranslation.DocumentType.Pptx , DeepL.PB.DocumentTranslation.DocumentType.Pptx }
         };
-        private static readonly IReadOnlyDictionary<string, Domain.DocumentTranslation.DocumentType> dict2 = new Dictionary<string, Domain.DocumentTranslation.DocumentType>()
+        private static readonly IReadOnlyDictionary<string, Domain.DocumentTranslation.DocumentType> documentTypesByExtension = new Dictionary<string, Domain.DocumentTranslation.DocumentType>()
         {
             { "txt" , Domain.DocumentTranslation.DocumentType.Txt },
             { "html" , Domain.DocumentTranslation.DocumentType.Html },
@@ -41,7 +41,7 @@ namespace RPC.Document
 
         public DeepL.PB.DocumentTranslation.DocumentType Map(Domain.DocumentTranslation.DocumentType value)
         {
-            if (!dict.TryGetValue(value, out var docType))
+            if (!protobufDocumentTypes.TryGetValue(value, out var docType))
                 throw new System.InvalidOperationException("Invalid Document Type: " + value);
 
             return docType;
@@ -51,7 +51,7 @@ namespace RPC.Document
         {
             // The extension is matched without case and without its leading dot, so "Report.DOCX"
             // maps to Docx. A file with no extension gives an empty key and throws.
-            if (!dict2.TryGetValue(value.Extension.ToLowerInvariant().TrimStart('.'), out var docType))
+            if (!documentTypesByExtension.TryGetValue(value.Extension.ToLowerInvariant().TrimStart('.'), out var docType))
                 throw new System.InvalidOperationException("Invalid Document Extension: " + value.Extension);
 
             return docType;

@@ -12,7 +12,7 @@ namespace RPC.Document
     /// </summary>
     internal sealed class LanguageMapper : Mapper<CultureInfo, TranslationLanguage>
     {
-        private static readonly IReadOnlyDictionary<string, TranslationLanguage> dict = new Dictionary<string, TranslationLanguage>(StringComparer.OrdinalIgnoreCase)
+        private static readonly IReadOnlyDictionary<string, TranslationLanguage> protobufLanguages = new Dictionary<string, TranslationLanguage>(StringComparer.OrdinalIgnoreCase)
         {
             { Cultures.English, DeepL.PB.DocumentTranslation.TranslationLanguage.En },
             { Cultures.German, DeepL.PB.DocumentTranslation.TranslationLanguage.De },
@@ -34,11 +34,11 @@ namespace RPC.Document
         public override DeepL.PB.DocumentTranslation.TranslationLanguage Map(CultureInfo value)
         {
             // An exact name is tried first, so "en-GB" maps to EnGb rather than En.
-            if (dict.TryGetValue(value.Name, out var result))
+            if (protobufLanguages.TryGetValue(value.Name, out var result))
             {
                 return result;
             }
-            else if (!value.IsNeutralCulture && dict.TryGetValue(value.Parent.Name, out result))
+            else if (!value.IsNeutralCulture && protobufLanguages.TryGetValue(value.Parent.Name, out result))
             {
                 return result;
             }
