@@ -89,9 +89,8 @@ namespace Library.Events
                 {
                     // Values of other types are dropped; a null value is never forwarded because
                     // null fails the type test.
-                    if (value is S)
+                    if (value is S item)
                     {
-                        var item = (S)value;
                         this.observer.OnNext( item );
                     }
                 }

@@ -55,8 +55,7 @@ namespace Library.InterProcessCommunication
             public T Read<T>()
             {
                 var json = reader.ReadLine();
-                var value = Converter.Deserialize<T>(json);
-                return value;
+                return Converter.Deserialize<T>(json);
             }
         }
 

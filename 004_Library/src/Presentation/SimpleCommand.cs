@@ -77,8 +77,7 @@ namespace Library.Presentation
 
         private T CastParameter(object parameter)
         {
-            T result = parameter is T element ? element : default;
-            return result;
+            return parameter is T element ? element : default;
         }
     }
 }

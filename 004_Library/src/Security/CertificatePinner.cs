@@ -24,8 +24,7 @@ namespace Library.Security
                 _ => (DateTime.Parse(certificate.GetEffectiveDateString()), DateTime.Parse(certificate.GetExpirationDateString()))
             };
             var now = timeSource.Now.ToUniversalTime();
-            var result = notBefore.ToUniversalTime() <= now && now <= notAfter.ToUniversalTime();
-            return result;
+            return notBefore.ToUniversalTime() <= now && now <= notAfter.ToUniversalTime();
         }
 
         public bool IsValidPinnedCertificate(X509Certificate certificate)

@@ -39,9 +39,7 @@ namespace Service.Browser
 
         public async Task<string> GetTranslatedTextAsync()
         {
-            string translatedText = await translator.GetTranslatedTextAsync();
-
-            return translatedText;
+            return await translator.GetTranslatedTextAsync();
         }
 
         public void SetTextToTranslate(ITranslationRequest translationRequest)

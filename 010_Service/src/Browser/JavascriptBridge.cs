@@ -40,11 +40,9 @@ namespace Service.Browser
                 JavascriptResponse javaScriptResponse = await browserWindow.EvaluateJavaScriptAsync(javascriptFunction);
                 if (javaScriptResponse?.Success == true)
                 {
-                    object result = javaScriptResponse.Result;
-                    if (result is T)
+                    if (javaScriptResponse.Result is T result)
                     {
-                        T translatedText = (T) result;
-                        return translatedText;
+                        return result;
                     }
                 }
             }

@@ -23,9 +23,7 @@ namespace Service.Browser
 
         public async Task<string> GetTranslatedTextAsync()
         {
-            string translatedText = await javascriptBridge.GetTargetTextAsync();
-
-            return translatedText;
+            return await javascriptBridge.GetTargetTextAsync();
         }
 
         public void SetTextToTranslate(ITranslationRequest translationRequest)

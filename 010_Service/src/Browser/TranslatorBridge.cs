@@ -134,10 +134,8 @@ namespace Service.Browser
 
         public async Task<string> GetTargetTextAsync()
         {
-            string text = await this.EvaluateAsync<string>(
+            return await this.EvaluateAsync<string>(
                 getTargetTextFunction);
-
-            return text;
         }
 
 

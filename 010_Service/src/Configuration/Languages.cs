@@ -21,12 +21,7 @@ namespace Service.Configuration
 
     private void GetAvailableLanguages(IConfigurationProvider configurationProvider)
     {
-      Task.Run(async () =>
-      {
-        var configuration = await configurationProvider.GetConfigurationAsync();
-
-        return configuration;
-      }).ContinueWith(result =>
+      Task.Run(() => configurationProvider.GetConfigurationAsync()).ContinueWith(result =>
       {
         // A faulted or cancelled load is ignored silently, leaving the list empty.
         if(result.Status == TaskStatus.RanToCompletion)

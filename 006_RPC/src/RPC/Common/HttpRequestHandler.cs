@@ -162,8 +162,7 @@ namespace RPC.Common
                         {
                             throw new JsonRpcRequestException(response.GetErrorMessage(), request, response);
                         }
-                        var jsonResponse = await response.Content.ReadAsStringAsync();
-                        return jsonResponse;
+                        return await response.Content.ReadAsStringAsync();
                     }
                 }
             }
@@ -207,8 +206,7 @@ namespace RPC.Common
                             {
                                 throw new DocumentUploadException(response.GetErrorMessage(), documentUploadRequest, response);
                             }
-                            var jsonResponse = await response.Content.ReadAsStringAsync();
-                            return jsonResponse;
+                            return await response.Content.ReadAsStringAsync();
                         }
                     }
                 }
