@@ -12,12 +12,12 @@ namespace View.Common.Converters
         public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             // Non-bool input, null included, passes through unchanged in both directions.
-            return value is bool token ? !token : value;
+            return value is bool boolValue ? !boolValue : value;
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return value is bool token ? !token : value;
+            return value is bool boolValue ? !boolValue : value;
         }
 
         #endregion
